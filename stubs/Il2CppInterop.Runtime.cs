@@ -15,6 +15,7 @@ namespace Il2CppInterop.Runtime
         // the game's classes, by image, namespace and name
         private static readonly Dictionary<(string, string, string), Type> Classes = new Dictionary<(string, string, string), Type>
         {
+            { ("DDebug.dll", "Doozy", "DDebug"), typeof(Doozy.DDebug) },
         };
 
         public static IntPtr GetIl2CppClass(string assemblyName, string namespaceName, string className)
