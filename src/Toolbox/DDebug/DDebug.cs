@@ -10,7 +10,7 @@ namespace Doozy
             get
             {
                 IntPtr exception = IntPtr.Zero;
-                IntPtr result = IL2CPP.il2cpp_runtime_invoke(DDebug.NativeMethodInfoPtr_get_CurrentClass_Public_Static_get_String_0, IntPtr.Zero, (void**)null, ref exception);
+                IntPtr result = IL2CPP.il2cpp_runtime_invoke(DDebug.NativeMethodInfoPtr_get_CurrentClass_Public_Static_get_String_0, IntPtr.Zero, null, ref exception);
                 Il2CppException.RaiseExceptionIfNecessary(exception);
                 return IL2CPP.Il2CppStringToManaged(result);
             }
@@ -98,7 +98,7 @@ namespace Doozy
             get
             {
                 IntPtr obj;
-                IL2CPP.il2cpp_field_static_get_value(DDebug.NativeFieldInfoPtr_TAG, (void*)(&obj));
+                IL2CPP.il2cpp_field_static_get_value(DDebug.NativeFieldInfoPtr_TAG, &obj);
                 return IL2CPP.Il2CppStringToManaged(obj);
             }
             set
@@ -112,7 +112,7 @@ namespace Doozy
             get
             {
                 IntPtr obj;
-                IL2CPP.il2cpp_field_static_get_value(DDebug.NativeFieldInfoPtr_SPACE, (void*)(&obj));
+                IL2CPP.il2cpp_field_static_get_value(DDebug.NativeFieldInfoPtr_SPACE, &obj);
                 return IL2CPP.Il2CppStringToManaged(obj);
             }
             set
